@@ -1,0 +1,110 @@
+using System;
+using Masslets.ImageProcess;
+using Masslets;
+using System.Drawing; 
+using System.Drawing.Imaging;
+using System.Runtime.CompilerServices;
+
+namespace Masslets.ImageProcess
+{
+    public class JPEGCompress:Masslet,DataOutput,PtrDataInput
+    {
+        MassletDataReadyEventHandler m_subs;
+
+        public event MassletDataReadyEventHandler DataReadyEvent
+        {
+            // Synchronized locks the instance, so concurrent add and remove cannot lose a handler
+            // in the read-modify-write on m_subs.
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add { m_subs += value; }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove { m_subs -= value; }
+        }
+
+        /// <summary>
+        /// JPEG quality passed to the encoder, 70 unless SetCompressQuality changes it.
+        /// </summary>
+        int JPEGQUALITY = 70;
+
+        public JPEGCompress()
+        {
+
+        }
+
+        public ImageRefReadyEventHandler PtrDataRequestHandler;
+
+        private void PtrDataReceiveCallBack(Object sender, ImageEventArgs e)
+        {
+            // Skip the JPEG encode entirely when nothing is subscribed, since the bytes would have
+            // no receiver.
+            if (m_subs == null ) return;
+            ProcessData(e.mImage);
+        }
+
+        private void ProcessData( Image im)
+        {
+            Byte[] data= Converters.imageToJpegByteArray(im, JPEGQUALITY);
+            MassletEventArgs args = new MassletEventArgs(data);
+            // Subscribers run synchronously on the thread that delivered the image.
+            m_subs(this, args);
+
+
+        }
+
+
+
+        #region Masslet Members
+
+        /// <summary>
+        /// Always throws; this stage runs only when upstream images arrive.
+        /// </summary>
+        public override bool Start()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+
+        public override bool Stop()
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+        #endregion
+
+        #region DataOutput Members
+
+        /// <summary>
+        /// Same list as DataReadyEvent, but the add and remove here are not synchronized.
+        /// </summary>
+        void DataOutput.AddSubscriber(MassletDataReadyEventHandler subs, bool bAdd)
+        {
+            if (bAdd)
+                this.m_subs += subs;
+            else
+                this.m_subs -= subs;
+        }
+
+        #endregion
+
+        #region PtrDataInput Members
+
+        ImageRefReadyEventHandler PtrDataInput.GetSubscriber()
+        {
+            // The delegate is cached, so every call returns the same instance and upstream can
+            // unsubscribe with it.
+            if (PtrDataRequestHandler == null)
+                PtrDataRequestHandler = new ImageRefReadyEventHandler(this.PtrDataReceiveCallBack);
+            return PtrDataRequestHandler;
+        }
+
+        #endregion
+
+        
+        /// <summary>
+        /// Applies from the next image; no range check here.
+        /// </summary>
+        public void SetCompressQuality(int quality)
+        {
+            this.JPEGQUALITY = quality;
+        }
+
+    }
+}
