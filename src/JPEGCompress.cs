@@ -56,16 +56,16 @@ namespace Masslets.ImageProcess
         #region Masslet Members
 
         /// <summary>
-        /// Always throws; this stage runs only when upstream images arrive.
+        /// Nothing to start; this stage runs only when upstream images arrive.
         /// </summary>
         public override bool Start()
         {
-            throw new Exception("The method or operation is not implemented.");
+            return true;
         }
 
         public override bool Stop()
         {
-            throw new Exception("The method or operation is not implemented.");
+            return true;
         }
         #endregion
 
