@@ -45,8 +45,9 @@ namespace Masslets.ImageProcess
         {
             Byte[] data= Converters.imageToJpegByteArray(im, JPEGQUALITY);
             MassletEventArgs args = new MassletEventArgs(data);
-            // Subscribers run synchronously on the thread that delivered the image.
-            m_subs(this, args);
+            // Subscribers run synchronously on the thread that delivered the image. m_subs is read
+            // once, as the last subscriber may leave on another thread after the check above.
+            m_subs?.Invoke(this, args);
 
 
         }
@@ -72,8 +73,9 @@ namespace Masslets.ImageProcess
         #region DataOutput Members
 
         /// <summary>
-        /// Same list as DataReadyEvent, but the add and remove here are not synchronized.
+        /// Same list as DataReadyEvent, under the same instance lock.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         void DataOutput.AddSubscriber(MassletDataReadyEventHandler subs, bool bAdd)
         {
             if (bAdd)
