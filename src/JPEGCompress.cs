@@ -73,15 +73,14 @@ namespace Masslets.ImageProcess
         #region DataOutput Members
 
         /// <summary>
-        /// Same list as DataReadyEvent, under the same instance lock.
+        /// Goes through DataReadyEvent, so it takes the same instance lock.
         /// </summary>
-        [MethodImpl(MethodImplOptions.Synchronized)]
         void DataOutput.AddSubscriber(MassletDataReadyEventHandler subs, bool bAdd)
         {
             if (bAdd)
-                this.m_subs += subs;
+                this.DataReadyEvent += subs;
             else
-                this.m_subs -= subs;
+                this.DataReadyEvent -= subs;
         }
 
         #endregion
